@@ -1,0 +1,14 @@
+using System;
+
+namespace Open.Yp.Response
+{
+    [Serializable]
+    public class YpPhotosSearchResponse : YpResponse
+    {
+        /// <summary>
+        /// Reads the &lt;result&gt; child element.
+        /// </summary>
+        [System.Xml.Serialization.XmlElement(ElementName = "result")]
+        public Result Result { get; set; }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Open.Yp.Response
+{
+	[Serializable]
+	public class YpResponse
+	{
+		private string m_strBody;
+        private Err m_err;
+
+		[XmlElement("stat")]
+		public string Stat { get; set; }
+
+        [XmlElement(ElementName = "err")]
+        public Err Err
+        {
+            get { return m_err; }
+            set { m_err = value; }
+        }
+
+		public YpResponse()
+		{
+			
+		}
+
+        public string Body
+        {
+            get { return m_strBody; }
+            set { m_strBody = value;}
+        }
+
+        /// <summary>
+        /// True only when stat is exactly "fail". A null Stat throws NullReferenceException here,
+        /// whereas Rsp.IsError counts null as an error.
+        /// </summary>
+        public virtual bool IsError
+        {
+            get
+            {
+                return Stat.Equals("fail");
+            }
+        }
+	}
+}
