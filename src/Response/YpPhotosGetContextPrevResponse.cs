@@ -11,6 +11,7 @@ namespace Open.Yp.Response
     {
         /// <summary>
         /// 返回图片的相邻照片
+        /// Reads the &lt;context&gt; child element.
         /// </summary>
         [XmlElement(ElementName = "context")]
         public Context Context { get; set; }

@@ -1,3 +1,4 @@
+using System;
 using System.Xml.Serialization;
 
 namespace Open.Yp.Response
@@ -14,6 +15,17 @@ namespace Open.Yp.Response
         [XmlElement(ElementName = "context")]
         public Context Context { get; set; }
         
+    }
+
+    /// <summary>
+    /// Reads the &lt;context&gt; child element. The root element name comes from the reply at parse
+    /// time.
+    /// </summary>
+    [Serializable]
+    public class YpPhotosGetContextResponse : YpResponse
+    {
+        [System.Xml.Serialization.XmlElement(ElementName = "context")]
+        public Context Context { get; set; }
     }
 
     /// <summary>

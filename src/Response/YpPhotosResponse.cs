@@ -17,7 +17,7 @@ namespace Open.Yp.Response
     /// <summary>
     /// 设置照片信息
     /// </summary>
-    public class YpPhotosSetMetaResponse : YpResponse { }
+    public partial class YpPhotosSetMetaResponse : YpResponse { }
     /// <summary>
     /// 删除图片
     /// </summary>
@@ -25,7 +25,11 @@ namespace Open.Yp.Response
     /// <summary>
     /// 获取图片信息
     /// </summary>
-    public class YpPhotosGetInfoResponse : YpResponse { }
+    public class YpPhotosGetInfoResponse : YpResponse
+    {
+        [XmlElement("photo")]
+        public PhotoEle Photo { get; set; }
+    }
     /// <summary>
     /// 获取所有图片尺寸
     /// </summary>
@@ -47,6 +51,15 @@ namespace Open.Yp.Response
     /// 获取图片上下文（同获取图片上一张）
     /// </summary>
     public partial class YpPhotosGetContextPrevResponse : YpResponse { }
+    /// <summary>
+    /// 获得用户不在相册中的照片（分页，同搜索图片）
+    /// </summary>
+    [Serializable]
+    public class YpPhotosGetNotInAlbumResponse : YpPage
+    {
+        [XmlElement(ElementName = "result")]
+        public Result Result { get; set; }
+    }
 
 
     #endregion

@@ -3,7 +3,7 @@ using System;
 namespace Open.Yp.Response
 {
     [Serializable]
-    public class YpPhotosSearchResponse : YpResponse
+    public partial class YpPhotosSearchResponse : YpPage
     {
         /// <summary>
         /// Reads the &lt;result&gt; child element.

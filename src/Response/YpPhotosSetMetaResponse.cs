@@ -6,7 +6,7 @@ namespace Open.Yp.Response
     /// Has no fields of its own; only the inherited YpResponse members are filled.
     /// </summary>
     [Serializable]
-    public class YpPhotosSetMetaResponse : YpResponse
+    public partial class YpPhotosSetMetaResponse : YpResponse
     {
     }
 }
