@@ -28,9 +28,9 @@ namespace Open.Yp.Request
     }
 
     /// <summary>
-    /// 获得图片上下文请求类
+    /// 获得图片上下文请求类，参数同下一张
     /// </summary>
-    public class YpPhotosGetContextRequest : YpPhotosGetInfoRequest
+    public class YpPhotosGetContextRequest : YpPhotosGetContextNextRequest
     {
     }
 }
