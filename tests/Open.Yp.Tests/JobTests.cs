@@ -209,7 +209,7 @@ namespace Open.Yp.Tests
             apiClient.SetAppKey(ConfigurationManager.AppSettings["api_key"]);
             apiClient.SetAppSecret("wrong-secret");
             apiClient.AddParamInStringField("email", "bob@example.test");
-            Assert.True(apiClient.InvokeApi(new YpPeople().GetUrl("yupoo.people.findByEmail")));
+            Assert.True(apiClient.InvokeApi(new YpPeople().GetUrl("people.findByEmail")));
 
             var response = new YpXmlParser<YpPeopleFindByEmailResponse>().Parse(apiClient.GetResponseString());
             Assert.True(response.IsError);
