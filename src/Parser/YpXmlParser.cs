@@ -64,11 +64,12 @@ namespace Open.Yp.Parser
             }
             catch (Exception)
             {
-                // Any deserialization failure yields a new T holding the body and a fixed Stat
-                // text instead of throwing.
+                // Any deserialization failure yields a new failed T holding the body, with a fixed
+                // error message, instead of throwing.
                 var t = Activator.CreateInstance<T>();
                 t.Body = body;
-                t.Stat = "反序列化错误";
+                t.Stat = "fail";
+                t.Err = new Err { Msg = "反序列化错误" };
                 return t;
             }
             

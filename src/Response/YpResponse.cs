@@ -31,14 +31,13 @@ namespace Open.Yp.Response
         }
 
         /// <summary>
-        /// True only when stat is exactly "fail". A null Stat throws NullReferenceException here,
-        /// whereas Rsp.IsError counts null as an error.
+        /// True when stat is "fail", missing or empty, as in Rsp.IsError.
         /// </summary>
         public virtual bool IsError
         {
             get
             {
-                return Stat.Equals("fail");
+                return string.IsNullOrEmpty(Stat) || Stat.Equals("fail");
             }
         }
 	}

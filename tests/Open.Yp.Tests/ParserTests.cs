@@ -20,10 +20,17 @@ namespace Open.Yp.Tests
         }
 
         [Fact]
-        public void UnreadableBodyGivesResponseHoldingIt()
+        public void ReplyWithoutStatIsError()
+        {
+            Assert.True(parser.Parse("<rsp><photo id=\"101\"/></rsp>").IsError);
+        }
+
+        [Fact]
+        public void UnreadableBodyGivesFailedResponseHoldingIt()
         {
             var response = parser.Parse("<rsp><stat>ok</stat>");
-            Assert.Equal("反序列化错误", response.Stat);
+            Assert.True(response.IsError);
+            Assert.Equal("反序列化错误", response.Err.Msg);
             Assert.Equal("<rsp><stat>ok</stat>", response.Body);
             Assert.Null(response.Photo);
         }
