@@ -46,7 +46,7 @@ namespace Open.Yp.Parser
                 xs = new XmlSerializer(typeof (T), overrrides);
                 if (!parsers.ContainsKey(root))
                 {
-                    parsers.Add(root, xs);
+                    parsers[root] = xs;
                 }
             }
 

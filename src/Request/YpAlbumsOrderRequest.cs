@@ -25,14 +25,13 @@ namespace Open.Yp.Request
             IDictionary<string, string> parameters = base.GetParameters();
             parameters.Add("user_id", User_Id);
             StringBuilder str = new StringBuilder();
-            // Joins the ids with commas, then drops the trailing one: ["3","7"] gives "3,7". A
-            // null Album_Ids throws here, and an empty list makes Remove(-1, 1) throw
-            // ArgumentOutOfRangeException.
+            // Joins the ids with commas, then drops the trailing one: ["3","7"] gives "3,7" and an
+            // empty list "". A null Album_Ids throws here.
             foreach (var item in Album_Ids)
             {
                 str.Append(item).Append(",");
             }
-            str.Remove(str.Length - 1, 1);
+            if (str.Length > 0) str.Remove(str.Length - 1, 1);
             parameters.Add("album_ids", str.ToString());
             return parameters;
         }

@@ -389,8 +389,7 @@ namespace Open.Yp.Util
         private void RetriveParamInURL(string strUrl, ref List<FormField> fields)
         {
             // Splits the query on '&' only. Values are not URL-decoded, so they are signed exactly
-            // as they appear. A pair without '=', or a URL ending in a bare '?', makes Substring
-            // throw.
+            // as they appear. A pair without '=' is taken as a name with an empty value.
             if (!strUrl.Contains("?")) return;
             //SUBSTR URI
             string strURI = strUrl.Substring(strUrl.IndexOf('?'));
@@ -404,10 +403,11 @@ namespace Open.Yp.Util
 
             foreach (string sV in sVs)
             {
-                string p = sV.Substring(0, sV.IndexOf('='));
+                int iEq = sV.Contains("=") ? sV.IndexOf('=') : sV.Length;
+                string p = sV.Substring(0, iEq);
                 // v still starts with '=', which the next line strips: "a=1" gives "1" and "a="
-                // gives "".
-                string v = sV.Substring(sV.IndexOf('='));
+                // or "a" gives "".
+                string v = sV.Substring(iEq);
                 if (0 < v.Length) v = v.Substring(1);
 
                 fields.Add(new StringField(p, v));

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Open.Yp.Request;
 using Xunit;
@@ -23,16 +22,11 @@ namespace Open.Yp.Tests
         {
             var order = new YpAlbumsOrderRequest { User_Id = "1", Album_Ids = new List<string> { "3", "7" } };
             Assert.Equal("3,7", order.GetParameters()["album_ids"]);
+            order.Album_Ids = new List<string>();
+            Assert.Equal("", order.GetParameters()["album_ids"]);
 
             var edit = new YpAlbumsEditPhotosRequest { Album_Id = "4", Photo_Ids = new List<string> { "9", "2", "5" } };
             Assert.Equal("9,2,5", edit.GetParameters()["photo_ids"]);
-        }
-
-        [Fact]
-        public void EmptyAlbumOrderThrows()
-        {
-            var order = new YpAlbumsOrderRequest { User_Id = "1", Album_Ids = new List<string>() };
-            Assert.Throws<ArgumentOutOfRangeException>(() => order.GetParameters());
         }
     }
 }
