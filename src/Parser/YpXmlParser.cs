@@ -39,11 +39,11 @@ namespace Open.Yp.Parser
             // construction, which is why instances are cached.
             if (xs == null)
             {
-                var overrride = new XmlAttributes();
-                overrride.XmlRoot = new XmlRootAttribute(root);
-                var overrrides = new XmlAttributeOverrides();
-                overrrides.Add(typeof (T), overrride);
-                xs = new XmlSerializer(typeof (T), overrrides);
+                var attributes = new XmlAttributes();
+                attributes.XmlRoot = new XmlRootAttribute(root);
+                var overrides = new XmlAttributeOverrides();
+                overrides.Add(typeof (T), attributes);
+                xs = new XmlSerializer(typeof (T), overrides);
                 if (!parsers.ContainsKey(root))
                 {
                     parsers[root] = xs;
