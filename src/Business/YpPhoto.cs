@@ -19,8 +19,7 @@ namespace Open.Yp.Business
         /// <returns></returns>
         public YpPhotosDeleteResponse YpPhotosDelete(YpPhotosDeleteRequest request, YpToken token)
         {
-            var response = client.Execute<YpPhotosDeleteResponse, YpPhotosDeleteRequest>(request, GetUrl("yupoo.photos.delete"), token);
-            return response;
+            return client.Execute<YpPhotosDeleteResponse, YpPhotosDeleteRequest>(request, GetUrl("yupoo.photos.delete"), token);
         }
 
         /// <summary>
@@ -33,8 +32,7 @@ namespace Open.Yp.Business
         {
             // Under the reverse ordering described on YpPhotosGetContext, "next" is the photo
             // taken earlier.
-            var response = client.Execute<YpPhotosGetContextNextResponse, YpPhotosGetContextNextRequest>(request, GetUrl("yupoo.photos.getContextNext"), token);
-            return response;
+            return client.Execute<YpPhotosGetContextNextResponse, YpPhotosGetContextNextRequest>(request, GetUrl("yupoo.photos.getContextNext"), token);
         }
         
         /// <summary>
@@ -46,8 +44,7 @@ namespace Open.Yp.Business
         public YpPhotosGetContextPrevResponse YpPhotosGetContextPrev(YpPhotosGetContextPrevRequest request, YpToken token)
         {
             // Under the same reverse ordering, "prev" is the photo taken more recently.
-            var response = client.Execute<YpPhotosGetContextPrevResponse, YpPhotosGetContextPrevRequest>(request, GetUrl("yupoo.photos.getContextPrev"), token);
-            return response;
+            return client.Execute<YpPhotosGetContextPrevResponse, YpPhotosGetContextPrevRequest>(request, GetUrl("yupoo.photos.getContextPrev"), token);
         }
 
         /// <summary>
@@ -61,8 +58,7 @@ namespace Open.Yp.Business
         /// <returns></returns>
         public YpPhotosGetContextResponse YpPhotosGetContext(YpPhotosGetContextRequest request, YpToken token)
         {
-            var response = client.Execute<YpPhotosGetContextResponse, YpPhotosGetContextRequest>(request, GetUrl("yupoo.photos.getContext"), token);
-            return response;
+            return client.Execute<YpPhotosGetContextResponse, YpPhotosGetContextRequest>(request, GetUrl("yupoo.photos.getContext"), token);
         }
 
         /// <summary>
@@ -73,8 +69,7 @@ namespace Open.Yp.Business
         /// <returns></returns>
         public YpPhotosGetInfoResponse YpPhotosGetInfo(YpPhotosGetInfoRequest request, YpToken token)
         {
-            var response = client.Execute<YpPhotosGetInfoResponse, YpPhotosGetInfoRequest>(request, GetUrl("yupoo.photos.getInfo"), token);
-            return response;
+            return client.Execute<YpPhotosGetInfoResponse, YpPhotosGetInfoRequest>(request, GetUrl("yupoo.photos.getInfo"), token);
         }
 
         /// <summary>
@@ -87,8 +82,7 @@ namespace Open.Yp.Business
         {
             // Only the filters set on the request are sent, so with none set the service applies
             // its own defaults.
-            var response = client.Execute<YpPhotosGetNotInAlbumResponse, YpPhotosGetNotInAlbumRequest>(request, GetUrl("yupoo.photos.getNotInAlbum"), token);
-            return response;
+            return client.Execute<YpPhotosGetNotInAlbumResponse, YpPhotosGetNotInAlbumRequest>(request, GetUrl("yupoo.photos.getNotInAlbum"), token);
         }
 
         /// <summary>
@@ -99,8 +93,7 @@ namespace Open.Yp.Business
         /// <returns></returns>
         public YpPhotosGetSizesResponse YpPhotosGetSizes(YpPhotosGetSizesRequest request, YpToken token)
         {
-            var response = client.Execute<YpPhotosGetSizesResponse, YpPhotosGetSizesRequest>(request, GetUrl("yupoo.photos.getSizes"), token);
-            return response;
+            return client.Execute<YpPhotosGetSizesResponse, YpPhotosGetSizesRequest>(request, GetUrl("yupoo.photos.getSizes"), token);
         }
 
         /// <summary>
@@ -111,8 +104,7 @@ namespace Open.Yp.Business
         /// <returns></returns>
         public YpPhotosSearchResponse YpPhotosSearch(YpPhotosSearchRequest request, YpToken token)
         {
-            var response = client.Execute<YpPhotosSearchResponse, YpPhotosSearchRequest>(request, GetUrl("yupoo.photos.search"), token);
-            return response;
+            return client.Execute<YpPhotosSearchResponse, YpPhotosSearchRequest>(request, GetUrl("yupoo.photos.search"), token);
         }
 
         /// <summary>
@@ -123,8 +115,7 @@ namespace Open.Yp.Business
         /// <returns></returns>
         public YpPhotosSetMetaResponse YpPhotosSetMeta(YpPhotosSetMetaRequest request, YpToken token)
         {
-            var response = client.Execute<YpPhotosSetMetaResponse, YpPhotosSetMetaRequest>(request, GetUrl("yupoo.photos.setMeta"), token);
-            return response;
+            return client.Execute<YpPhotosSetMetaResponse, YpPhotosSetMetaRequest>(request, GetUrl("yupoo.photos.setMeta"), token);
         }
     }
 }

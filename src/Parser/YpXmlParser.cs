@@ -74,7 +74,7 @@ namespace Open.Yp.Parser
             }
             
             var returnVal = (T)result;
-            if (returnVal != null && returnVal is T)
+            if (returnVal != null)
             {
                 returnVal.Body =  body;
             }

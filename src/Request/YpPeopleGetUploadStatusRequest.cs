@@ -16,8 +16,7 @@ namespace Open.Yp.Request
         public override IDictionary<string, string> GetParameters()
         {
             // Adds nothing and returns the base dictionary unchanged, which is empty.
-            IDictionary<string, string> parameters = base.GetParameters();
-            return parameters;
+            return base.GetParameters();
         }
     }
 }

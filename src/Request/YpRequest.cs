@@ -14,8 +14,7 @@ namespace Open.Yp.Request
         /// </summary>
         public virtual IDictionary<string, string> GetParameters()
         {
-            IDictionary<string, string> parameters = new YpDictionary();
-            return parameters;
+            return new YpDictionary();
         }
 
         /// <summary>
@@ -24,14 +23,12 @@ namespace Open.Yp.Request
         /// </summary>
         public virtual IDictionary<string, IList<string>> GetListParameters()
         {
-            IDictionary<string, IList<string>> parameters = null;
-            return parameters;
+            return null;
         }
 
         public virtual IDictionary<string, FileInfo> GetFileParameters()
         {
-            IDictionary<string, FileInfo> parameters = null;
-            return parameters;
+            return null;
         }
     }
 }

@@ -327,13 +327,12 @@ namespace Open.Yp.Util
             }
 
             // As called from InvokeApi, fields is _m_listParam itself, so only URL query fields
-            // are new here and get sent in the body too. Those are always StringField, so the cast
-            // holds. Contains compares references.
+            // are new here and get sent in the body too. Contains compares references.
             foreach (FormField param in paramForSign)
             {
                 if (!this._m_listParam.Contains(param))
                 {
-                    this._m_listParam.Add((StringField)param);
+                    this._m_listParam.Add(param);
                 }
             }
             // 参数必须按字母正序排列后进行加密,使用冒泡排序
