@@ -50,8 +50,8 @@ namespace Open.Yp.Business
 
 
             string url = "https://v.yupoo.com/services/auth/";
-            string pu = "api_key=" + _api_key + "&frob=" + _frob + "&perms=" + _perms + "&api_sig=" + GetSign(StringFieldList, _shared_secret);
-            url = url + "?" + pu;
+            string query = "api_key=" + _api_key + "&frob=" + _frob + "&perms=" + _perms + "&api_sig=" + GetSign(StringFieldList, _shared_secret);
+            url = url + "?" + query;
             webBrowser1.Navigate(url);
         }
 

@@ -290,17 +290,17 @@ namespace Open.Yp.Util
         /// <returns> 摘要后的 32 位字符串 </returns>
         private string MD5(string strInput)
         {
-            MD5CryptoServiceProvider MD5 = new MD5CryptoServiceProvider();
+            MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
             byte[] bytes = Encoding.UTF8.GetBytes(strInput);
-            byte[] encrypt = MD5.ComputeHash(bytes);
-            MD5.Clear();
+            byte[] digest = md5.ComputeHash(bytes);
+            md5.Clear();
             string sReturn = "";
-            for (int i = 0; i < encrypt.Length; i++)
+            for (int i = 0; i < digest.Length; i++)
             {
 
                 // "X" plus PadLeft gives two hex digits per byte, for example 0x0A becomes "0A"
                 // and then "0a", so the digest is always 32 characters.
-                sReturn += encrypt[i].ToString("X").PadLeft(2, '0');
+                sReturn += digest[i].ToString("X").PadLeft(2, '0');
             }
             return sReturn.ToLower();
         }
@@ -345,9 +345,9 @@ namespace Open.Yp.Util
                     // which fixes the order their values are joined in.
                     if (string.Compare(paramForSign[j].getKey(), paramForSign[j + 1].getKey(), StringComparison.Ordinal) > 0)
                     {
-                        FormField strTemp = paramForSign[j];
+                        FormField temp = paramForSign[j];
                         paramForSign[j] = paramForSign[j + 1];
-                        paramForSign[j + 1] = strTemp;
+                        paramForSign[j + 1] = temp;
                     }
                 }
             }
@@ -465,19 +465,19 @@ namespace Open.Yp.Util
 
                 // Types are matched exactly, so a plain FormField or another subtype matches
                 // neither branch and produces no part.
-                foreach (FormField strParam in fields)
+                foreach (FormField param in fields)
                 {
                     strVar = "";
-                    if (strParam.GetType() == typeof(StringField))
+                    if (param.GetType() == typeof(StringField))
                     {
                         strVar += "--" + boundary;
                         strVar += strCRLF;
-                        strVar += "Content-Disposition: form-data; name=\"" + strParam.getKey() + "\"";
+                        strVar += "Content-Disposition: form-data; name=\"" + param.getKey() + "\"";
                         strVar += strCRLF;
                         strVar += "Content-Type: text/plain; charset=" + charset;
                         strVar += strCRLF;
                         strVar += strCRLF;
-                        strVar += strParam.getValue();
+                        strVar += param.getValue();
                         strVar += strCRLF;
 
                         // Encoded as UTF-8 to match the charset in the part header, so non-ASCII
@@ -490,13 +490,13 @@ namespace Open.Yp.Util
                         }
                         index += buffer.Length;
                     }
-                    else if (strParam.GetType() == typeof(FileField))
+                    else if (param.GetType() == typeof(FileField))
                     {
                         strVar += "--" + boundary;
                         strVar += strCRLF;
                         // The filename is the field value, which AddParamInFileField keeps equal
                         // to FileInfo.FileName.
-                        strVar += "Content-Disposition: form-data; name=\"" + strParam.getKey() + "\"; filename=\"" + strParam.getValue() + "\"";
+                        strVar += "Content-Disposition: form-data; name=\"" + param.getKey() + "\"; filename=\"" + param.getValue() + "\"";
                         strVar += strCRLF;
                         strVar += "Content-Type: application/octet-stream";
                         strVar += strCRLF;
@@ -513,7 +513,7 @@ namespace Open.Yp.Util
 
                         // Raw bytes are copied without any encoding. A null FileData throws here,
                         // and the method returns -1.
-                        buffer = ((FileField)strParam).FileInfo.FileData;
+                        buffer = ((FileField)param).FileInfo.FileData;
                         for (int i = 0; i < buffer.Length; i++)
                         {
                             data[index + i] = buffer[i];
