@@ -69,7 +69,7 @@ namespace Open.Yp.Business
 
         /// <summary>
         /// See YpAlbumsOrderRequest for how the id list is joined, including the exception thrown
-        /// for an empty list.
+        /// for a null list.
         /// </summary>
         public YpAlbumsOrderResponse YpAlbumsOrder(YpAlbumsOrderRequest request, YpToken token)
         {
