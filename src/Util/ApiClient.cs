@@ -45,7 +45,7 @@ namespace Open.Yp.Util
         /// 构造函数
         /// </summary>
         /// <param name = "appKey"> appKey </param>
-        /// <param name = "appSecret"> finger </param>
+        /// <param name = "appSecret"> appSecret </param>
         public ApiClient(string appKey, string appSecret, string token)
         {
             // Seeds api_key and auth_token. A null token is still added here, unlike SetToken,
